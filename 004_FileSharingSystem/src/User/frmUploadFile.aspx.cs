@@ -1,0 +1,434 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+public partial class Default3 : System.Web.UI.Page
+{
+    clsSubFolder objSubFolder;
+    clsFileType objFileType;
+    clsUserDetails objUsers;
+    clsAvaliableStorage objStorage;
+    clsFileUploading objUpload;
+    clsLoginActivity objLoginActivity;
+    clsUpdateStorageCapacity objUpdateCapacity;
+    clsPartialPublicFile objPartial;
+    string path;
+    string str = "";
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            BindPersonalFolderNames();
+            GetFileTypeNames();            
+            GrvUsers.Visible = false;
+            Session["i"] = 0;
+            Session["UserLoginIds"] = "0";
+        }
+       
+    }
+    protected void Page_Init(object sender, EventArgs e)
+    {
+
+    }
+    protected void ddlPermission_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        if (ddlPermission.SelectedIndex == 3)
+        {
+            lbl1.Visible = true;
+            GrvUsers.Visible = true;
+            DisplayUserDetailsOnGrid();
+        }
+        else
+        {
+            GrvUsers.Visible = false;
+            lbl1.Visible = false;
+        }   
+     
+    }
+    public void BindPersonalFolderNames()
+    {
+        objSubFolder = new clsSubFolder();
+        objSubFolder.UserId = Convert.ToInt32(Session["UserId"].ToString());
+
+        DataSet ds = objSubFolder.GetUserPersonalFolderNames();
+
+        if (ds.Tables[0].Rows.Count > 0)
+        {
+            RBListFolder.DataTextField = "FolderName";
+            RBListFolder.DataValueField = "UserFolderId";
+            RBListFolder.DataSource = ds.Tables[0];
+            RBListFolder.DataBind();
+        }
+    }
+    public void BindSubFolderNames()
+    {
+        objSubFolder = new clsSubFolder();
+        objSubFolder.UserFolderId = Convert.ToString(RBListFolder.SelectedItem.Value);
+
+        DataSet ds = objSubFolder.GetUserSubFolderNames();
+
+        if (ds.Tables[0].Rows.Count > 0)
+        {
+            ddlSubFolder.DataTextField = "SubFolderName";
+            ddlSubFolder.DataValueField = "UserSubFolderId";
+            ddlSubFolder.DataSource = ds.Tables[0];
+            ddlSubFolder.DataBind();
+            ddlSubFolder.Items.Insert(0, "Select");
+        }
+    }
+    protected void ddlSubFolder_SelectedIndexChanged(object sender, EventArgs e)
+    {
+
+    }
+    protected void RBListFolder_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        BindSubFolderNames();
+        GetAvaliableStorage();
+    }
+    public void GetFileTypeNames()
+    {
+        objFileType = new clsFileType();
+        DataSet ds = objFileType.GetFileTypeName();
+
+        if (ds.Tables[0].Rows.Count > 0)
+        {
+            ddlFileTypeId.DataTextField = "TypeProgramName";
+            ddlFileTypeId.DataValueField = "FileTypeId";
+            ddlFileTypeId.DataSource = ds.Tables[0];
+            ddlFileTypeId.DataBind();
+            ddlFileTypeId.Items.Insert(0, "Select");
+        }
+    }
+    public void DisplayUserDetailsOnGrid()
+    {
+        objUsers = new clsUserDetails();
+        objUsers.UserId = Convert.ToInt32(Session["UserId"]);
+        DataSet ds = objUsers.DisplayUserDetails();
+        if (ds.Tables[0].Rows.Count > 0)
+        {          
+            GrvUsers.DataSource = ds.Tables[0];
+            GrvUsers.DataBind();
+        }
+    }
+  
+    protected void GrvUsers_PageIndexChanging(object sender, GridViewPageEventArgs e)
+    {
+        foreach (GridViewRow row in GrvUsers.Rows)
+        {
+            CheckBox chk1 = (CheckBox)row.FindControl("Cbx_MailId1");
+            if (chk1.Checked)
+            {
+                if (str == "")
+                {
+                    str = chk1.Text;
+                }
+                else
+                {
+                    string userloginId = (string)Session["UserLoginIds"];
+                    if (!userloginId.Contains(chk1.Text))
+                    {
+                        str = str + "," + chk1.Text;
+                    }
+                }
+            }
+            else
+            {
+                string getUserLoginIds = (string)Session["UserLoginIds"];
+                string[] split = getUserLoginIds.Split(',');
+                string s = "";
+                for (int i = 0; i <= split.Length - 1; i++)
+                {
+                    if (split[i] == chk1.Text)
+                    {
+                        split[i] = "";
+                    }
+                    else
+                    {
+                        if (s == "")
+                        {
+                            s = split[i];
+                        }
+                        else
+                        {
+                            s = s + "," + split[i];
+                        }
+                    }
+                }
+                Session["UserLoginIds"] = s;
+            }
+        }
+
+        if (Session["UserLoginIds"].ToString() == "0")
+        {
+            Session["UserLoginIds"] = str;
+        }
+        else
+        {
+            string xx = (string)Session["UserLoginIds"];
+            Session["UserLoginIds"] = str + "," + xx;
+        }
+        GrvUsers.PageIndex = e.NewPageIndex;
+        DisplayUserDetailsOnGrid();
+    }
+
+    protected void FileUpload1_Load(object sender, EventArgs e)
+    {
+
+    }
+    public void GetAvaliableStorage()
+    {
+        objStorage = new clsAvaliableStorage();
+        objStorage.UserId = Convert.ToInt32(Session["UserId"]);
+        objStorage.UserFolderId = RBListFolder.SelectedValue.ToString();
+        int Storage = objStorage.GetAvaliableSpace();
+        lblSpace.Text = Storage.ToString();
+    }
+    protected void OnChekedChange_Chek(object sender, EventArgs e)
+    {
+
+    }
+    protected void ddlFileTypeId_SelectedIndexChanged(object sender, EventArgs e)
+    {
+
+    }
+    protected void btnSubmit_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            objUpload = new clsFileUploading();
+
+            objUpload.UserId = Convert.ToInt32(Session["UserId"]);
+            objUpload.UserFolderId = RBListFolder.SelectedValue.ToString();
+            objUpload.UserSubFolderId = ddlSubFolder.SelectedValue;
+
+            objUpload.FileTypeId = Convert.ToInt32(ddlFileTypeId.SelectedValue);
+            objUpload.FileSize = Convert.ToInt32(lblFileSize.Text);
+            objUpload.FileName = Session["FileName"].ToString();
+
+            string chk;
+            if (ChkActive.Checked)
+            {
+                chk = "Active";
+            }
+            else
+            {
+                chk = "NotActive";
+            }
+            objUpload.FileStatus = chk;
+
+            objUpload.FilePermission = ddlPermission.SelectedItem.Text;
+
+            objUpload.FileContent = (byte[])Session["FileContent"];
+
+            int a = objUpload.InsertFileUpLoadDetails();
+
+            if (a == 1)
+            {
+                Session["ActivityEndingTime"] = DateTime.Now.ToString();
+
+                InsertLoginActivityDetails();
+                Session["FileName"] = "";
+                Session["FileContent"] = "";
+                UpdateStorageCapacity();
+            }
+
+            if (ddlPermission.SelectedItem.Text == "Partial Public")
+            {
+                string a1 = "";
+                if (Session["UserLoginIds"].ToString() == "0")
+                {
+                    foreach (GridViewRow row in GrvUsers.Rows)
+                    {
+
+                        CheckBox chk1 = (CheckBox)row.FindControl("Cbx_MailId1");
+                        if (chk1.Checked)
+                        {
+                            Label lblId = (Label)row.FindControl("lblUserId");
+
+                            if (a1 == "")
+                            {
+                                a1 = chk1.Text;
+
+                            }
+                            else
+                            {
+                                a1 = a1 + "," + chk1.Text;
+                            }
+                        }
+                    }
+
+
+                    Session["UserLoginIds"] = a1;
+                    a1 = Session["UserLoginIds"].ToString();
+
+                    objPartial = new clsPartialPublicFile();
+                    objPartial.FileOwnerId = Convert.ToInt32(Session["UserId"]);
+                    string fileId = objPartial.GetFileId();
+                    objPartial.UserFileId = fileId;
+                    objPartial.YourString = a1;
+                    objPartial.InsertPartialPublicFileStatus();
+
+                    Session["UserLoginIds"] = "0";
+
+                }
+                else if (Session["UserLoginIds"].ToString() != "0")
+                {
+
+                    a1 = Session["UserLoginIds"].ToString();
+
+                    objPartial = new clsPartialPublicFile();
+                    objPartial.FileOwnerId = Convert.ToInt32(Session["UserId"]);
+                    string fileId = objPartial.GetFileId();
+                    objPartial.UserFileId = fileId;
+                    objPartial.YourString = a1;
+                    objPartial.InsertPartialPublicFileStatus();
+                }
+            }
+
+
+           
+        }
+        catch (Exception Ex)
+        {
+            lblMsg.Visible = true;
+            lblMsg.Text = Ex.Message.ToString();
+        }
+    }
+
+    protected void btnSave_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            lblMsg.Text = "";
+
+            int fileLength = Convert.ToInt32(FileUpload1.PostedFile.ContentLength);
+
+            int fileLengthKB = (fileLength / (1024 * 1024));
+            
+            if (fileLengthKB <= 10)
+              {
+                lblFileSize.Text = fileLength.ToString();
+
+                if (RBListFolder.SelectedItem.Text == "Video")
+                {
+                    string[] file = { ".mpeg", ".wmi", ".wmv" };
+                    Session["ActivityStaringTime"] = DateTime.Now.ToString();
+
+                    byte[] mSize = ReadPostedFile(file);
+                    if (mSize != null)
+                    {
+                        Session["FileContent"] = mSize;
+                        Session["FileName"] = FileUpload1.FileName;
+                    }
+                    else
+                    {
+                            lblMsg.Visible = true;
+                            lblMsg.Text = "File Format Not Supported Choose Another one";
+                    }
+
+                }
+                else if (RBListFolder.SelectedItem.Text == "Music")
+                {
+                    string[] file = { ".wmi", ".wmv" };
+                    Session["ActivityStaringTime"] = DateTime.Now.ToString();
+
+                    byte[] mSize = ReadPostedFile(file);
+                    if (mSize != null)
+                    {
+                        Session["FileContent"] = mSize;
+                        Session["FileName"] = FileUpload1.FileName;
+                    }
+                    else
+                    {
+                        lblMsg.Visible = true;
+                        lblMsg.Text = "File Format Not Supported Choose Another one";
+                    }
+                }
+                else if (RBListFolder.SelectedItem.Text == "Data")
+                {
+                    string[] file = { ".doc", ".txt", ".xl", ".jpeg", ".mpeg", ".png", ".gif", ".jpg", ".bmp" };
+                    Session["ActivityStaringTime"] = DateTime.Now.ToString();
+
+                    byte[] mSize = ReadPostedFile(file);
+                    if (mSize != null)
+                    {
+                        Session["FileContent"] = mSize;
+                        Session["FileName"] = FileUpload1.FileName.Trim();
+                    }
+                    else
+                    {
+                        lblMsg.Visible = true;
+                        lblMsg.Text = "File Format Not Supported Choose Another one";
+                    }
+                }
+               
+              }
+                else
+                {
+                    lblMsg.Visible = true;
+                    lblMsg.Text = "File Lengh Too Long";
+                } 
+            
+        }
+        catch (Exception Ex)
+        {
+            lblMsg.Visible = true;
+            lblMsg.Text = Ex.Message.ToString();
+        }
+          
+
+    }
+    private byte[] ReadPostedFile(string[] extensions)
+    {
+        string extension = System.IO.Path.GetExtension(FileUpload1.FileName);
+        if (!extensions.Contains(extension, StringComparer.OrdinalIgnoreCase))
+        {
+            return null;
+        }
+        return FileUpload1.FileBytes;
+    }
+    public void InsertLoginActivityDetails()
+    {
+        try
+        {
+            objLoginActivity = new clsLoginActivity();
+            objLoginActivity.UserId = Convert.ToInt32(Session["UserId"]);
+            objLoginActivity.LoginActivity = "UpLoading";
+            objLoginActivity.StartingActivity = Convert.ToDateTime(Session["ActivityStaringTime"].ToString());
+            objLoginActivity.EndingActivity = Convert.ToDateTime(Session["ActivityEndingTime"].ToString());
+            objLoginActivity.InsertLoginActivityDetails();
+        }
+        catch (Exception Ex)
+        {
+            lblMsg.Visible = true;
+            lblMsg.Text = Ex.Message;
+        }
+    }
+    public void UpdateStorageCapacity()
+    {
+        objUpdateCapacity = new clsUpdateStorageCapacity();
+        objUpdateCapacity.UserId = Convert.ToInt32(Session["UserId"]);
+        objUpdateCapacity.UserFolderId = RBListFolder.SelectedValue.ToString();
+        objUpdateCapacity.FileSize = Convert.ToInt32(lblFileSize.Text);
+        objUpdateCapacity.UpdateStorageCapacity();
+    }
+
+    protected void GrvUsers_RowDataBound(object sender, GridViewRowEventArgs e)
+    {
+        string userloginId = (string)Session["UserLoginIds"];
+        foreach (GridViewRow row in GrvUsers.Rows)
+        {
+            CheckBox chk1 = (CheckBox)row.FindControl("Cbx_MailId1");
+            if (userloginId.Contains(chk1.Text))
+            {
+                chk1.Checked = true;
+            }
+        }
+    }
+}
