@@ -22,5 +22,9 @@ public class ProfileTests
         b.Get("User/FrmUpdateProfile.aspx");
         Assert.Equal(login + "X", b.Fields()[P + "UpdatePersonalDetailsUserControl1$txtFirstName"]);
         Assert.Equal("new" + login + "@example.org", b.Fields()[P + "UpdateContactDetailsUserControl1$txtMailId"]);
+        var admin = Admin();
+        admin.Get("Admin/frmLoginScrutinizerReport.aspx");
+        admin.Post("ddlUserName", "ddlUserName", admin.Option("ddlUserName", login + "X"));
+        Assert.Equal(login + "X", admin.Text("lblFirstName"));
     }
 }

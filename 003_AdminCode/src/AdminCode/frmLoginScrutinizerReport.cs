@@ -49,6 +49,7 @@ public partial class Admin_frmLoginScrutinizerReport : System.Web.UI.Page
                 else
                 {
                     GrdActivity.EmptyDataText = "No Activities Performed";
+                    GrdActivity.DataSource = ds.Tables[1];
                     GrdActivity.DataBind();
                 }
 
@@ -63,6 +64,7 @@ public partial class Admin_frmLoginScrutinizerReport : System.Web.UI.Page
                 else
                 {
                     GrdUpLoads.EmptyDataText = "No UpLoads Happen";
+                    GrdUpLoads.DataSource = ds.Tables[2];
                     GrdUpLoads.DataBind();
                 }
 
@@ -77,6 +79,7 @@ public partial class Admin_frmLoginScrutinizerReport : System.Web.UI.Page
                 else
                 {
                     GrdDownLoads.EmptyDataText = "No DownLoads Happen";
+                    GrdDownLoads.DataSource = ds.Tables[3];
                     GrdDownLoads.DataBind();
                 }
 
