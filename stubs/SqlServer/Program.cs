@@ -234,7 +234,7 @@ class Session
         byte type = m[p++];
         switch (type)
         {
-            case 0x26: case 0x68: case 0x6D: case 0x6F: // INTN, BITN, FLTN, DATETIMN
+            case 0x26: case 0x6F: // INTN, DATETIMN
                 {
                     p++;
                     int length = m[p++];
@@ -242,21 +242,8 @@ class Session
                     p += length;
                     if (length == 0) return null;
                     if (type == 0x6F)
-                        return length == 4 ? new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(m, at)).AddMinutes(BitConverter.ToUInt16(m, at + 2))
-                            : new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(m, at)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(m, at + 4) / 0.3));
-                    if (type == 0x6D) return length == 4 ? BitConverter.ToSingle(m, at) : BitConverter.ToDouble(m, at);
-                    if (type == 0x68) return m[at] != 0;
+                        return new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(m, at)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(m, at + 4) / 0.3));
                     return length == 1 ? m[at] : length == 2 ? BitConverter.ToInt16(m, at) : length == 4 ? BitConverter.ToInt32(m, at) : (object)BitConverter.ToInt64(m, at);
-                }
-            case 0x6A: case 0x6C: // DECIMALN, NUMERICN
-                {
-                    p += 2;
-                    int scale = m[p++], length = m[p++];
-                    int at = p;
-                    p += length;
-                    if (length == 0) return null;
-                    var value = (decimal)new BigInteger(m.Skip(at + 1).Take(length - 1).ToArray()) / (decimal)Math.Pow(10, scale);
-                    return m[at] == 1 ? value : -value;
                 }
             case 0xA7: case 0xAF: case 0xE7: case 0xEF: case 0xA5: case 0xAD: // (n)varchar, (n)char, varbinary, binary
                 {
@@ -428,10 +415,8 @@ class Session
     {
         if (t == typeof(int) || t == typeof(short) || t == typeof(byte)) { w.Write((byte)0x26); w.Write((byte)4); }
         else if (t == typeof(long)) { w.Write((byte)0x26); w.Write((byte)8); }
-        else if (t == typeof(bool)) { w.Write((byte)0x68); w.Write((byte)1); }
-        else if (t == typeof(double) || t == typeof(float)) { w.Write((byte)0x6D); w.Write((byte)8); }
         else if (t == typeof(decimal)) { w.Write((byte)0x6A); w.Write((byte)17); w.Write((byte)38); w.Write((byte)scale); }
-        else if (t == typeof(DateTime) || t == typeof(DateOnly)) { w.Write((byte)0x6F); w.Write((byte)8); }
+        else if (t == typeof(DateTime)) { w.Write((byte)0x6F); w.Write((byte)8); }
         else if (t == typeof(byte[])) { w.Write((byte)0xA5); w.Write((ushort)0xFFFF); }
         else { w.Write((byte)0xE7); w.Write((ushort)0xFFFF); w.Write(Collation); }
     }
@@ -449,8 +434,6 @@ class Session
         }
         if (v == null) { w.Write((byte)0); return; }
         if (t == typeof(long)) { w.Write((byte)8); w.Write(Convert.ToInt64(v)); }
-        else if (t == typeof(bool)) { w.Write((byte)1); w.Write((bool)v ? (byte)1 : (byte)0); }
-        else if (t == typeof(double) || t == typeof(float)) { w.Write((byte)8); w.Write(Convert.ToDouble(v)); }
         else if (t == typeof(decimal))
         {
             decimal d = (decimal)v;
@@ -458,9 +441,9 @@ class Session
             BigInteger.Abs(new BigInteger(d * (decimal)Math.Pow(10, scale))).ToByteArray().CopyTo(magnitude, 0);
             w.Write((byte)17); w.Write((byte)(d < 0 ? 0 : 1)); w.Write(magnitude);
         }
-        else if (t == typeof(DateTime) || t == typeof(DateOnly))
+        else if (t == typeof(DateTime))
         {
-            DateTime dt = v is DateOnly o ? o.ToDateTime(TimeOnly.MinValue) : (DateTime)v;
+            DateTime dt = (DateTime)v;
             w.Write((byte)8);
             w.Write((int)(dt.Date - new DateTime(1900, 1, 1)).TotalDays);
             w.Write((uint)Math.Round(dt.TimeOfDay.TotalMilliseconds * 0.3));
@@ -470,8 +453,8 @@ class Session
 
     static bool TypeIsString(Type t)
     {
-        return !(t == typeof(int) || t == typeof(short) || t == typeof(byte) || t == typeof(long) || t == typeof(bool) || t == typeof(double)
-            || t == typeof(float) || t == typeof(decimal) || t == typeof(DateTime) || t == typeof(DateOnly) || t == typeof(byte[]));
+        return !(t == typeof(int) || t == typeof(short) || t == typeof(byte) || t == typeof(long) || t == typeof(decimal)
+            || t == typeof(DateTime) || t == typeof(byte[]));
     }
 
     void Done(byte token, ushort status, ushort command, long count)
