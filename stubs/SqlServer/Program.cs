@@ -6,7 +6,10 @@
 // Conventions of the mapping, which the database file (App_Data/FileSharing.sql) keeps to:
 // - RPC "spName": SELECT * FROM spname(param => @param, ...), each parameter's name lower-cased, without
 //   '@' and trimmed; OUTPUT parameters are not passed, they are read back from the result.
-// - sp_executesql and SQL batches: the statement text, its @parameters passed by name.
+// - sp_executesql and SQL batches: the statement text, its @parameters passed by name, with two T-SQL
+//   forms the site sends translated: convert(varchar(N), expr, 101) (mm/dd/yyyy) becomes
+//   to_char(expr, 'MM/DD/YYYY'), and a number that starts a word and runs into a letter (1=1and)
+//   gets a blank after it (outside string literals; a digit inside a name, as in md5hash, stays).
 // - Values go to PostgreSQL untyped (as text), but datetime (as timestamp) and binary (as bytea).
 // - Columns of a function's result that are not sent as a row set, but read from its first row:
 //   "rowsaffected" is the rows-affected count that ExecuteNonQuery returns; "return" the procedure's
@@ -21,6 +24,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Numerics;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Npgsql;
 using NpgsqlTypes;
@@ -88,7 +92,7 @@ class Session
                     output.SetLength(0);
                     if (type == 0x12) PreLogin();
                     else if (type == 0x10) Login();
-                    else if (type == 0x01) Execute(db, Encoding.Unicode.GetString(message, AllHeaders(message), message.Length - AllHeaders(message)), new List<Param>(), null);
+                    else if (type == 0x01) Execute(db, Translate(Encoding.Unicode.GetString(message, AllHeaders(message), message.Length - AllHeaders(message))), new List<Param>(), null);
                     else if (type == 0x03) Rpc(db, message);
                     else { Error("unsupported TDS message " + type); Done(0xFD, 0x02, 0, 0); }
                     Send();
@@ -219,9 +223,16 @@ class Session
             ps.Add(param);
         }
         if (name == "sp_executesql")
-            Execute(db, (string)ps[0].Value, ps.Skip(2).ToList(), name);
+            Execute(db, Translate((string)ps[0].Value), ps.Skip(2).ToList(), name);
         else
             Execute(db, "SELECT * FROM " + name.ToLowerInvariant() + "(" + string.Join(", ", ps.Where(x => !x.Output).Select(x => Key(x.Name) + " => @" + Key(x.Name))) + ")", ps, name);
+    }
+
+    // T-SQL forms that PostgreSQL reads otherwise (see the conventions at the top)
+    static string Translate(string sql)
+    {
+        sql = Regex.Replace(sql, @"convert\s*\(\s*varchar\s*\(\s*\d+\s*\)\s*,\s*([^,()]+?)\s*,\s*101\s*\)", "to_char($1, 'MM/DD/YYYY')", RegexOptions.IgnoreCase);
+        return Regex.Replace(sql, @"'(?:[^']|'')*'|\b\d+(?=[A-Za-z_])", m => m.Value[0] == '\'' ? m.Value : m.Value + " ");
     }
 
     static string Key(string name)

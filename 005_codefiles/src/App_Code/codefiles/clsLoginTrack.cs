@@ -70,12 +70,12 @@ public class clsLoginTrack
 
     public DataSet DisplayUserLoginTrackDetails()
     {
-        string Sql = "select userid,to_char(userlogindate,'MM/DD/YYYY') as userlogindate,userlogintime,userlogofftime from tbl_LoginMaster where 1=1";
+        string Sql = "select userid,convert(varchar(10),userlogindate,101) as userlogindate,userlogintime,userlogofftime from tbl_LoginMaster where 1=1";
         SqlParameter[] param = null;
 
         if ( userId > 0)
         {
-            Sql = Sql + " and userid=" + userId + " ";
+            Sql = Sql + "and userid=" + userId + " ";
 
         }
         if (!string.IsNullOrEmpty(userLoginTrackDate))
