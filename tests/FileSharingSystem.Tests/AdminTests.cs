@@ -77,6 +77,7 @@ public class AdminTests
         Assert.Contains("<td>" + owner + ".txt</td>", admin.Page);
         Assert.Equal("0", admin.Text("lblUpLoads"));
         Assert.Equal("1", admin.Text("lblDownLoads"));
+        Assert.Contains("<td>127.0.0.1</td>", admin.Page);
         admin.Post("ddlUserName", "ddlUserName", admin.Option("ddlUserName", owner));
         Assert.Contains("<td>UpLoading</td>", admin.Page);
         Assert.Equal("1", admin.Text("lblUpLoads"));

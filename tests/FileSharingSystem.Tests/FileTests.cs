@@ -12,6 +12,8 @@ public class FileTests
         string owner, reader;
         var a = User("up", out owner);
         var b = User("pub", out reader);
+        a.Post(P + "Menu1|0");
+        a.Post("", P + "rblCreate", a.Choice("rblCreate", "Video"), P + "txtnewfolder", "Clips", P + "btncreate", "Create");
         a.Get("User/frmUploadFile.aspx");
         a.Post(P + "RBListFolder", P + "RBListFolder", a.Choice("RBListFolder", "Data"));
         int space = int.Parse(a.Text("lblSpace"));
@@ -21,11 +23,17 @@ public class FileTests
         Assert.Equal(space - 12, int.Parse(a.Text("lblSpace")));
 
         a.Post(P + "RBListFolder", P + "RBListFolder", a.Choice("RBListFolder", "Video"));
+        Assert.Contains(">Clips</option>", a.Page);
         a.PostFile("", Tuple.Create(P + "FileUpload1", "clip.txt", new byte[] { 1 }), P + "btnSave", "Save");
         Assert.Equal("File Format Not Supported Choose Another one", a.Text("lblMsg"));
+        a.Post(P + "RBListFolder", P + "RBListFolder", a.Choice("RBListFolder", "Data"));
+        Assert.DoesNotContain("Clips", a.Page);
+        a.Upload("Music", "MP3 Audio", "Private", owner + ".mp3", new byte[] { 1 });
 
         b.Get("User/frmNewUserHome.aspx");
         Assert.Contains("<td>" + owner + ".txt</td><td>12</td><td>" + owner + "</td>", b.Page);
+        b.Post(P + "GrvUsers|Edit$" + b.Page.Split("<tr>").Skip(2).ToList().FindIndex(r => r.Contains(owner + ".txt")));
+        Assert.Equal("0.000011444091796875 MB", b.Text("lblSize"));
     }
 
     [Fact]
@@ -45,6 +53,38 @@ public class FileTests
         }
         Assert.Contains("<td>" + owner + ".jpg</td>", b.Page);
         Assert.DoesNotContain(owner + ".jpg", c.Page);
+    }
+
+    [Fact]
+    public void PartialPublicChoicesOutlivePagingAndTheSharedFilesPage()
+    {
+        string owner, far, near, pad;
+        var a = User("pager", out owner);
+        var d = User("far", out far);
+        for (int i = 0; i < 4; i++) User("pad", out pad);
+        var b = User("near", out near);
+        a.Get("User/frmUploadFile.aspx");
+        a.Post(P + "RBListFolder", P + "RBListFolder", a.Choice("RBListFolder", "Data"));
+        a.Post(P + "ddlPermission", P + "ddlPermission", "Partial Public");
+        a.Post(P + "GrvUsers|Page$2", a.Choice("Cbx_MailId1", near + "@example.org"), "on");
+        a.Post(P + "GrvUsers|Page$1");
+        Assert.True(a.Fields().ContainsKey(a.Choice("Cbx_MailId1", near + "@example.org")));
+        a.Post(P + "GrvUsers|Page$2");
+        a.PostFile("", Tuple.Create(P + "FileUpload1", owner + ".txt", new byte[] { 1 }), P + "ddlFileTypeId",
+            a.Option("ddlFileTypeId", "Text File"), a.Choice("Cbx_MailId1", far + "@example.org"), "on", P + "btnSave", "Save");
+        a.Post("", P + "btnSubmit", "Submit");
+        Assert.Equal("", a.Text("lblMsg"));
+        foreach (var user in new[] { d, b })
+        {
+            user.Get("User/frmNewUserHome.aspx");
+            user.Post(P + "lnkMore");
+            Assert.Contains("<td>" + owner + ".txt</td>", user.Page);
+        }
+
+        for (int i = 0; i < 10; i++) a.Upload("Data", "Text File", "Partial Public", owner + i + ".txt", new byte[] { 1 }, near + "@example.org");
+        b.Post(P + "lnkMore");
+        b.Post(P + "GrvPartialFiles|Page$2");
+        Assert.Contains("<td>" + owner + ".txt</td>", b.Page);
     }
 
     [Fact]

@@ -15,8 +15,8 @@ public partial class frmNewUserHome : System.Web.UI.Page
         if (!IsPostBack)
         {
             DisplayUserPubilcFileDetails();
+            ParitalFilesPanel.Visible = false;
         }
-        ParitalFilesPanel.Visible = false;
     }
     public void DisplayUserPubilcFileDetails()
     {

@@ -72,7 +72,7 @@ public partial class Default3 : System.Web.UI.Page
         objSubFolder.UserFolderId = Convert.ToString(RBListFolder.SelectedItem.Value);
 
         DataSet ds = objSubFolder.GetUserSubFolderNames();
-
+        ddlSubFolder.Items.Clear();
         if (ds.Tables[0].Rows.Count > 0)
         {
             ddlSubFolder.DataTextField = "SubFolderName";
@@ -238,7 +238,7 @@ public partial class Default3 : System.Web.UI.Page
                 UpdateStorageCapacity();
             }
 
-            if (ddlPermission.SelectedItem.Text == "Partial Public")
+            if (a == 1 && ddlPermission.SelectedItem.Text == "Partial Public")
             {
                 string a1 = "";
                 if (Session["UserLoginIds"].ToString() == "0")
@@ -281,6 +281,15 @@ public partial class Default3 : System.Web.UI.Page
                 {
 
                     a1 = Session["UserLoginIds"].ToString();
+                    foreach (GridViewRow row in GrvUsers.Rows)
+                    {
+                        CheckBox chk1 = (CheckBox)row.FindControl("Cbx_MailId1");
+                        a1 = string.Join(",", a1.Split(',').Where(id => id != chk1.Text));
+                        if (chk1.Checked)
+                        {
+                            a1 = a1 + "," + chk1.Text;
+                        }
+                    }
 
                     objPartial = new clsPartialPublicFile();
                     objPartial.FileOwnerId = Convert.ToInt32(Session["UserId"]);
@@ -335,7 +344,7 @@ public partial class Default3 : System.Web.UI.Page
                 }
                 else if (RBListFolder.SelectedItem.Text == "Music")
                 {
-                    string[] file = { ".wmi", ".wmv" };
+                    string[] file = { ".wmi", ".wmv", ".mp3", ".wma", ".wav" };
                     Session["ActivityStaringTime"] = DateTime.Now.ToString();
 
                     byte[] mSize = ReadPostedFile(file);
@@ -422,9 +431,9 @@ public partial class Default3 : System.Web.UI.Page
     protected void GrvUsers_RowDataBound(object sender, GridViewRowEventArgs e)
     {
         string userloginId = (string)Session["UserLoginIds"];
-        foreach (GridViewRow row in GrvUsers.Rows)
+        if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            CheckBox chk1 = (CheckBox)row.FindControl("Cbx_MailId1");
+            CheckBox chk1 = (CheckBox)e.Row.FindControl("Cbx_MailId1");
             if (userloginId.Contains(chk1.Text))
             {
                 chk1.Checked = true;

@@ -186,5 +186,5 @@ language sql as $$ select userid, loginid, firstname, lastname, mailid, registra
 insert into tbl_FileTypeMaster (typeprogramname, fileextention) values
   ('Windows Media Video', '.wmv'), ('MPEG Video', '.mpeg'), ('Windows Media', '.wmi'), ('Word Document', '.doc'),
   ('Text File', '.txt'), ('Excel Sheet', '.xl'), ('JPEG Image', '.jpg'), ('PNG Image', '.png'), ('GIF Image', '.gif'),
-  ('Bitmap Image', '.bmp');
+  ('Bitmap Image', '.bmp'), ('MP3 Audio', '.mp3'), ('Windows Media Audio', '.wma'), ('Wave Audio', '.wav');
 insert into tbl_UserMaster (loginid, password, firstname, usertype) values ('admin', 'admin', 'Administrator', 'Admin');

@@ -39,7 +39,7 @@ public partial class User_frmDownloadFiles : System.Web.UI.Page
                 DataRow dr = ds.Tables[0].Rows[0];
                 lblFiname.Text = dr["FileName"].ToString();
                 int Filesize = Convert.ToInt32(dr["FileSize"]);
-                decimal size = Convert.ToDecimal(Filesize / (1024 * 1024));
+                decimal size = Convert.ToDecimal(Filesize) / (1024 * 1024);
                 lblSize.Text = size.ToString() + " MB";
                 ViewState["Content"] = (byte[])dr["FileContent"];
                 ViewState["UserFolderId"] = dr["UserFolderId"].ToString();
@@ -123,11 +123,7 @@ public partial class User_frmDownloadFiles : System.Web.UI.Page
     }
     private string GetIP()
     {
-        string strHostName = "";
-        strHostName = System.Net.Dns.GetHostName();
-        IPHostEntry ipEntry = System.Net.Dns.GetHostEntry(strHostName);
-        IPAddress[] addr = ipEntry.AddressList;
-        return addr[addr.Length - 1].ToString();
+        return Request.UserHostAddress;
     }
 
 

@@ -274,6 +274,10 @@ public partial class User_frmUserHome : System.Web.UI.Page
         {
             lblErrorMsg.Text = ex.Message;
         }
+        finally
+        {
+            con.Close();
+        }
 
      }
     protected void btncancelsubfolder_Click(object sender, EventArgs e)
