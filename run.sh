@@ -11,7 +11,7 @@ FCGI_PORT=9001              # fastcgi-mono-server4
 TDS_PORT=14330              # the SQL Server stand-in (as in web.config)
 PG_PORT=54330               # PostgreSQL
 STATE=${STATE:-/tmp/filesharing}
-WEBROOT=$ROOT/004_FileSharingSystem/src/FileSharingSystem
+WEBROOT=$ROOT/src/FileSharingSystem
 export FSS_URL=http://127.0.0.1:$PORT/
 
 install() {
