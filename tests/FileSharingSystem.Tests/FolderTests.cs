@@ -15,26 +15,26 @@ public class FolderTests
 
         b.Post(P + "Menu1|2");
         b.Post(P + "Rblrename", P + "Rblrename", b.Choice("Rblrename", "Video"));
-        b.Post(b.PostBack("TreeView2", "Holiday"));
+        b.Post(b.PostBack("TrvRename", "Holiday"));
         b.Post("", P + "txtRename", "Trips", P + "btnReName", "ReName");
         Assert.Equal("Video[Trips,Work] Music[] Data[]", b.Tree("TrvLeft"));
         Assert.DoesNotContain("already exist", b.Page);
-        b.Post(b.PostBack("TreeView2", "Work"));
+        b.Post(b.PostBack("TrvRename", "Work"));
         b.Post("", P + "txtRename", "Trips", P + "btnReName", "ReName");
         Assert.Contains("alert('sub foldername already exist.')", b.Page);
         Assert.Equal("Video[Trips,Work] Music[] Data[]", b.Tree("TrvLeft"));
 
         b.Post(P + "Menu1|3");
         b.Post(P + "RbnMove", P + "RbnMove", b.Choice("RbnMove", "Video"));
-        b.Post(b.PostBack("TreeView3", "Trips"));
-        b.Post("", P + "RadioButtonList5", b.Choice("RadioButtonList5", "Data"), P + "btmove", "Move");
+        b.Post(b.PostBack("TrvMove", "Trips"));
+        b.Post("", P + "RblMoveTo", b.Choice("RblMoveTo", "Data"), P + "btmove", "Move");
         Assert.Equal("Video[Work] Music[] Data[Trips]", b.Tree("TrvLeft"));
 
         b.Post(P + "Menu1|1");
         b.Post(P + "RblDelete", P + "RblDelete", b.Choice("RblDelete", "Data"));
         b.Post("", P + "btndelete", "Delete");
         Assert.Equal("you should select subfolder", b.Text("lblErrorMsg"));
-        b.Post(b.PostBack("TreeView1", "Trips"));
+        b.Post(b.PostBack("TrvDelete", "Trips"));
         b.Post("", P + "btndelete", "Delete");
         Assert.Equal("Video[Work] Music[] Data[]", b.Tree("TrvLeft"));
     }

@@ -29,7 +29,7 @@
     <asp:RadioButtonList ID="RblDelete" runat="server" DataSourceID="SqlDataSource2" DataTextField="foldername" DataValueField="userfolderid" RepeatDirection="Horizontal"
       AutoPostBack="true" OnSelectedIndexChanged="RblDelete_SelectedIndexChanged" />
     <asp:RequiredFieldValidator ID="Req3" runat="server" ControlToValidate="RblDelete" ErrorMessage="Choose a folder" ValidationGroup="Delete" />
-    <asp:TreeView ID="TreeView1" runat="server" />
+    <asp:TreeView ID="TrvDelete" runat="server" />
     <asp:Button ID="btndelete" runat="server" Text="Delete" OnClick="btndelete_Click" ValidationGroup="Delete" />
     <asp:Button ID="btncanceldelfolder" runat="server" Text="Cancel" OnClick="btncancelsubfolder_Click" CausesValidation="false" />
   </asp:Panel>
@@ -38,20 +38,20 @@
     <asp:RadioButtonList ID="Rblrename" runat="server" DataSourceID="SqlDataSource1" DataTextField="foldername" DataValueField="userfolderid" RepeatDirection="Horizontal"
       AutoPostBack="true" OnSelectedIndexChanged="Rblrename_SelectedIndexChanged" />
     <asp:RequiredFieldValidator ID="Req4" runat="server" ControlToValidate="Rblrename" ErrorMessage="Choose a folder" ValidationGroup="Rename" />
-    <asp:TreeView ID="TreeView2" runat="server" OnSelectedNodeChanged="TreeView2_SelectedNodeChanged" />
+    <asp:TreeView ID="TrvRename" runat="server" OnSelectedNodeChanged="TrvRename_SelectedNodeChanged" />
     <asp:TextBox ID="txtRename" runat="server" Visible="false" />
     <asp:RequiredFieldValidator ID="Req6" runat="server" ControlToValidate="txtRename" ErrorMessage="Enter the new name" ValidationGroup="Rename" />
     <br /><asp:Button ID="btnReName" runat="server" Text="ReName" OnClick="btnUpdate_Click" ValidationGroup="Rename" />
-    <asp:Button ID="Button1" runat="server" Text="Cancel" OnClick="Renamebtncancelsubfolder_Click" CausesValidation="false" />
+    <asp:Button ID="btnRenameCancel" runat="server" Text="Cancel" OnClick="Renamebtncancelsubfolder_Click" CausesValidation="false" />
   </asp:Panel>
   <asp:Panel ID="PnlMove" runat="server" Visible="false">
     <h4>Move a subfolder</h4>
     <asp:RadioButtonList ID="RbnMove" runat="server" DataSourceID="SqlDataSource3" DataTextField="foldername" DataValueField="userfolderid" RepeatDirection="Horizontal"
       AutoPostBack="true" OnSelectedIndexChanged="RbnMove_SelectedIndexChanged" />
     <asp:RequiredFieldValidator ID="req7" runat="server" ControlToValidate="RbnMove" ErrorMessage="Choose a folder" ValidationGroup="Move" />
-    <asp:TreeView ID="TreeView3" runat="server" />
-    To <asp:RadioButtonList ID="RadioButtonList5" runat="server" DataTextField="foldername" DataValueField="userfolderid" RepeatDirection="Horizontal" />
-    <asp:RequiredFieldValidator ID="req8" runat="server" ControlToValidate="RadioButtonList5" ErrorMessage="Choose the folder to move to" ValidationGroup="Move" />
+    <asp:TreeView ID="TrvMove" runat="server" />
+    To <asp:RadioButtonList ID="RblMoveTo" runat="server" DataTextField="foldername" DataValueField="userfolderid" RepeatDirection="Horizontal" />
+    <asp:RequiredFieldValidator ID="req8" runat="server" ControlToValidate="RblMoveTo" ErrorMessage="Choose the folder to move to" ValidationGroup="Move" />
     <br /><asp:Button ID="btmove" runat="server" Text="Move" OnClick="btmove_Click" ValidationGroup="Move" />
     <asp:Button ID="btnmovecancel" runat="server" Text="Cancel" OnClick="btnmovecancel_Click" CausesValidation="false" />
   </asp:Panel>

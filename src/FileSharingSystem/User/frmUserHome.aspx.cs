@@ -201,8 +201,8 @@ public partial class User_frmUserHome : System.Web.UI.Page
             foreach (DataRowView drw in localDataView)
             {
                 TreeNode newNode = new TreeNode(drw["foldername"].ToString(), drw["Userfolderid"].ToString());
-                TreeView1.Nodes.Clear();
-                TreeView1.Nodes.Add(newNode);
+                TrvDelete.Nodes.Clear();
+                TrvDelete.Nodes.Add(newNode);
                 AddChildTreeViewNodes(newNode);
 
             }
@@ -229,8 +229,8 @@ public partial class User_frmUserHome : System.Web.UI.Page
             foreach (DataRowView drw in localDataView)
             {
                 TreeNode newNode = new TreeNode(drw["foldername"].ToString(), drw["Userfolderid"].ToString());
-                TreeView1.Nodes.Clear();
-                TreeView1.Nodes.Add(newNode);
+                TrvDelete.Nodes.Clear();
+                TrvDelete.Nodes.Add(newNode);
 
                  AddChildTreeViewNodes(newNode);
             }
@@ -254,9 +254,9 @@ public partial class User_frmUserHome : System.Web.UI.Page
             cmd.Parameters.AddWithValue("@userid", Session["UserId"].ToString());
             
             cmd.Parameters.AddWithValue("@userfolderid", RblDelete.SelectedValue);
-            cmd.Parameters.AddWithValue("@usersubfolderid", TreeView1.SelectedValue);
+            cmd.Parameters.AddWithValue("@usersubfolderid", TrvDelete.SelectedValue);
             con.Open();
-            if (TreeView1.SelectedValue != "")
+            if (TrvDelete.SelectedValue != "")
             {
                 cmd.ExecuteNonQuery();
             }
@@ -286,7 +286,7 @@ public partial class User_frmUserHome : System.Web.UI.Page
         {
             RblDelete.Items[i].Selected = false;
         }
-        TreeView1.Nodes.Clear();
+        TrvDelete.Nodes.Clear();
     }
 
     protected void btnUpdate_Click(object sender, EventArgs e)
@@ -296,16 +296,16 @@ public partial class User_frmUserHome : System.Web.UI.Page
         {
 
 
-            SqlCommand cmd3 = new SqlCommand("spRenamesubfolder", con);
-            cmd3.CommandType = CommandType.StoredProcedure;
+            SqlCommand cmd = new SqlCommand("spRenamesubfolder", con);
+            cmd.CommandType = CommandType.StoredProcedure;
          
-            cmd3.Parameters.AddWithValue("@subfolderid", TreeView2.SelectedNode.Value);
-            cmd3.Parameters.AddWithValue("@subfoldername", txtRename.Text);
-            cmd3.Parameters.Add("@return", SqlDbType.Int).Direction = ParameterDirection.ReturnValue;
+            cmd.Parameters.AddWithValue("@subfolderid", TrvRename.SelectedNode.Value);
+            cmd.Parameters.AddWithValue("@subfoldername", txtRename.Text);
+            cmd.Parameters.Add("@return", SqlDbType.Int).Direction = ParameterDirection.ReturnValue;
             con.Open();
-            if (TreeView2.SelectedValue != "")
+            if (TrvRename.SelectedValue != "")
             {
-                cmd3.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
             }
             else
             {
@@ -313,7 +313,7 @@ public partial class User_frmUserHome : System.Web.UI.Page
             }
             TrvLeft.Nodes.Clear();
             AddTopTreeViewNodes();
-            int retflag= int.Parse(cmd3.Parameters["@return"].Value.ToString());
+            int retflag= int.Parse(cmd.Parameters["@return"].Value.ToString());
             if (retflag == 0)
             {
                 Page.RegisterClientScriptBlock("abc", "<script>alert('sub foldername already exist.')</script>");
@@ -340,7 +340,7 @@ public partial class User_frmUserHome : System.Web.UI.Page
         }
         txtRename.Text ="";
         txtRename.Visible=false;
-        TreeView2.Nodes.Clear();
+        TrvRename.Nodes.Clear();
     }
     protected void Rblrename_SelectedIndexChanged(object sender, EventArgs e)
     {
@@ -363,8 +363,8 @@ public partial class User_frmUserHome : System.Web.UI.Page
             foreach (DataRowView drw in localDataView)
             {
                 TreeNode newNode = new TreeNode(drw["foldername"].ToString(), drw["Userfolderid"].ToString());
-                TreeView2.Nodes.Clear();
-                TreeView2.Nodes.Add(newNode);
+                TrvRename.Nodes.Clear();
+                TrvRename.Nodes.Add(newNode);
                 RenameAddChildTreeViewNodes(newNode);
 
             }
@@ -397,10 +397,10 @@ public partial class User_frmUserHome : System.Web.UI.Page
             RenameAddChildTreeViewNodes(newNode);
         }
     }
-    protected void TreeView2_SelectedNodeChanged(object sender, EventArgs e)
+    protected void TrvRename_SelectedNodeChanged(object sender, EventArgs e)
     {
         txtRename.Visible = true;
-        txtRename.Text = TreeView2.SelectedNode.Text.Trim();
+        txtRename.Text = TrvRename.SelectedNode.Text.Trim();
         txtRename.Focus();
     }
     protected void RbnMove_SelectedIndexChanged(object sender, EventArgs e)
@@ -410,19 +410,19 @@ public partial class User_frmUserHome : System.Web.UI.Page
 
      
             DataSet DSmove = new DataSet();
-            SqlCommand cmd1 =new SqlCommand ( "spgetremaininguserfolders",con);
-            cmd1.CommandType = System.Data.CommandType.StoredProcedure;
-            cmd1.Parameters.AddWithValue("@userid", Session["UserId"].ToString());
-           cmd1.Parameters.AddWithValue("@foldername",RbnMove.SelectedItem.Text);
+            SqlCommand cmd =new SqlCommand ( "spgetremaininguserfolders",con);
+            cmd.CommandType = System.Data.CommandType.StoredProcedure;
+            cmd.Parameters.AddWithValue("@userid", Session["UserId"].ToString());
+           cmd.Parameters.AddWithValue("@foldername",RbnMove.SelectedItem.Text);
                 
    
-            SqlDataAdapter SqlDataAdapter2 = new SqlDataAdapter(cmd1);
+            SqlDataAdapter SqlDataAdapter2 = new SqlDataAdapter(cmd);
            
                 SqlDataAdapter2.Fill(DSmove);
-                RadioButtonList5.DataSource = DSmove;
-                RadioButtonList5.DataBind();
-                RadioButtonList5.DataTextField = "foldername";
-                RadioButtonList5.DataValueField = "userfolderid";
+                RblMoveTo.DataSource = DSmove;
+                RblMoveTo.DataBind();
+                RblMoveTo.DataTextField = "foldername";
+                RblMoveTo.DataValueField = "userfolderid";
         
     }
 
@@ -438,8 +438,8 @@ public partial class User_frmUserHome : System.Web.UI.Page
         foreach (DataRowView drw in localDataView)
         {
             TreeNode newNode = new TreeNode(drw["foldername"].ToString(), drw["Userfolderid"].ToString());
-            TreeView3.Nodes.Clear();
-            TreeView3.Nodes.Add(newNode);
+            TrvMove.Nodes.Clear();
+            TrvMove.Nodes.Add(newNode);
             MoveAddChildTreeViewNodes(newNode);
 
         }
@@ -469,14 +469,14 @@ public partial class User_frmUserHome : System.Web.UI.Page
     {
         try
         {
-        SqlCommand cmd2 = new SqlCommand("spMovesubfolder",this.con);   
-        cmd2.CommandType = CommandType.StoredProcedure;
-        cmd2.Parameters.AddWithValue("@usersubfolderid", TreeView3.SelectedNode.Value);
-        cmd2.Parameters.AddWithValue("@userfolderid", RadioButtonList5.SelectedValue);
+        SqlCommand cmd = new SqlCommand("spMovesubfolder",this.con);   
+        cmd.CommandType = CommandType.StoredProcedure;
+        cmd.Parameters.AddWithValue("@usersubfolderid", TrvMove.SelectedNode.Value);
+        cmd.Parameters.AddWithValue("@userfolderid", RblMoveTo.SelectedValue);
         con.Open();
-        if (TreeView3.SelectedValue != "")
+        if (TrvMove.SelectedValue != "")
         {
-        cmd2.ExecuteNonQuery();
+        cmd.ExecuteNonQuery();
         }
         else
         {

@@ -123,13 +123,13 @@ public partial class User_frmUserHome {
     protected global::System.Web.UI.WebControls.RequiredFieldValidator Req3;
     
     /// <summary>
-    /// TreeView1 control.
+    /// TrvDelete control.
     /// </summary>
     /// <remarks>
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.WebControls.TreeView TreeView1;
+    protected global::System.Web.UI.WebControls.TreeView TrvDelete;
     
     /// <summary>
     /// btndelete control.
@@ -186,13 +186,13 @@ public partial class User_frmUserHome {
     protected global::System.Web.UI.WebControls.RequiredFieldValidator Req4;
     
     /// <summary>
-    /// TreeView2 control.
+    /// TrvRename control.
     /// </summary>
     /// <remarks>
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.WebControls.TreeView TreeView2;
+    protected global::System.Web.UI.WebControls.TreeView TrvRename;
     
     /// <summary>
     /// txtRename control.
@@ -222,13 +222,13 @@ public partial class User_frmUserHome {
     protected global::System.Web.UI.WebControls.Button btnReName;
     
     /// <summary>
-    /// Button1 control.
+    /// btnRenameCancel control.
     /// </summary>
     /// <remarks>
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.WebControls.Button Button1;
+    protected global::System.Web.UI.WebControls.Button btnRenameCancel;
     
     /// <summary>
     /// PnlRename control.
@@ -267,22 +267,22 @@ public partial class User_frmUserHome {
     protected global::System.Web.UI.WebControls.RequiredFieldValidator req7;
     
     /// <summary>
-    /// TreeView3 control.
+    /// TrvMove control.
     /// </summary>
     /// <remarks>
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.WebControls.TreeView TreeView3;
+    protected global::System.Web.UI.WebControls.TreeView TrvMove;
     
     /// <summary>
-    /// RadioButtonList5 control.
+    /// RblMoveTo control.
     /// </summary>
     /// <remarks>
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.WebControls.RadioButtonList RadioButtonList5;
+    protected global::System.Web.UI.WebControls.RadioButtonList RblMoveTo;
     
     /// <summary>
     /// req8 control.
