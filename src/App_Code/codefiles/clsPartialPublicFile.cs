@@ -9,7 +9,7 @@ public class clsPartialPublicFile
     }
     private int fileOwnerId;
     private string userFileId;
-    private string yourString;
+    private string mailIds;
 
     public int FileOwnerId
     {
@@ -22,10 +22,10 @@ public class clsPartialPublicFile
         get { return userFileId; }
     }
     // the mail ids of the users the file is shared with, comma-separated
-    public string YourString
+    public string MailIds
     {
-        set { yourString = value; }
-        get { return yourString; }
+        set { mailIds = value; }
+        get { return mailIds; }
     }
 
     public string GetFileId()
@@ -43,7 +43,7 @@ public class clsPartialPublicFile
         param[0].SqlDbType = SqlDbType.VarChar;
         param[1] = new SqlParameter("@FileOwnerId", fileOwnerId);
         param[1].SqlDbType = SqlDbType.Int;
-        param[2] = new SqlParameter("@YourString", yourString);
+        param[2] = new SqlParameter("@MailIds", mailIds);
         param[2].SqlDbType = SqlDbType.VarChar;
         return SqlHelper.ExecuteNonQuery(clsConnection.Connection, CommandType.StoredProcedure,
             "spInsertPartialPublicFileStatus", param);

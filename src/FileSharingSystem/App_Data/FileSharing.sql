@@ -131,7 +131,7 @@ language sql as $$ select userfileid from tbl_FileUploadingMaster where userid =
   substr(userfileid, 3)::int desc limit 1 $$;
 
 -- one share for each user whose mail id is in the comma-separated list
-create function spInsertPartialPublicFileStatus(userfileid varchar, fileownerid int, yourstring varchar)
+create function spInsertPartialPublicFileStatus(userfileid varchar, fileownerid int, mailids varchar)
 returns table(rowsaffected bigint)
 language sql as $$ with i as (insert into tbl_PartialPublicFile select $1, $2, userid from tbl_UserMaster
   where mailid = any(string_to_array($3, ',')) and userid <> $2 returning 1) select count(*) from i $$;

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/User/UserMasterPage.master" Inherits="Default3" Title="Upload" %>
+<%@ Page Language="C#" MasterPageFile="~/User/UserMasterPage.master" Inherits="User_frmUploadFile" Title="Upload" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
   <h4>Upload a file</h4>
   <table>

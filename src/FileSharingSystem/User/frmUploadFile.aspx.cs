@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-public partial class Default3 : System.Web.UI.Page
+public partial class User_frmUploadFile : System.Web.UI.Page
 {
     clsSubFolder objSubFolder;
     clsFileType objFileType;
@@ -19,7 +19,7 @@ public partial class Default3 : System.Web.UI.Page
     clsUpdateStorageCapacity objUpdateCapacity;
     clsPartialPublicFile objPartial;
     string path;
-    string str = "";
+    string checkedMailIds = "";
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
@@ -69,7 +69,7 @@ public partial class Default3 : System.Web.UI.Page
     public void BindSubFolderNames()
     {
         objSubFolder = new clsSubFolder();
-        objSubFolder.UserFolderId = Convert.ToString(RBListFolder.SelectedItem.Value);
+        objSubFolder.UserFolderId = RBListFolder.SelectedItem.Value;
 
         DataSet ds = objSubFolder.GetUserSubFolderNames();
         ddlSubFolder.Items.Clear();
@@ -124,16 +124,16 @@ public partial class Default3 : System.Web.UI.Page
             CheckBox chk1 = (CheckBox)row.FindControl("Cbx_MailId1");
             if (chk1.Checked)
             {
-                if (str == "")
+                if (checkedMailIds == "")
                 {
-                    str = chk1.Text;
+                    checkedMailIds = chk1.Text;
                 }
                 else
                 {
                     string userloginId = (string)Session["UserLoginIds"];
                     if (!userloginId.Contains(chk1.Text))
                     {
-                        str = str + "," + chk1.Text;
+                        checkedMailIds = checkedMailIds + "," + chk1.Text;
                     }
                 }
             }
@@ -141,7 +141,7 @@ public partial class Default3 : System.Web.UI.Page
             {
                 string getUserLoginIds = (string)Session["UserLoginIds"];
                 string[] split = getUserLoginIds.Split(',');
-                string s = "";
+                string remainingMailIds = "";
                 for (int i = 0; i <= split.Length - 1; i++)
                 {
                     if (split[i] == chk1.Text)
@@ -150,28 +150,27 @@ public partial class Default3 : System.Web.UI.Page
                     }
                     else
                     {
-                        if (s == "")
+                        if (remainingMailIds == "")
                         {
-                            s = split[i];
+                            remainingMailIds = split[i];
                         }
                         else
                         {
-                            s = s + "," + split[i];
+                            remainingMailIds = remainingMailIds + "," + split[i];
                         }
                     }
                 }
-                Session["UserLoginIds"] = s;
+                Session["UserLoginIds"] = remainingMailIds;
             }
         }
 
         if (Session["UserLoginIds"].ToString() == "0")
         {
-            Session["UserLoginIds"] = str;
+            Session["UserLoginIds"] = checkedMailIds;
         }
         else
         {
-            string xx = (string)Session["UserLoginIds"];
-            Session["UserLoginIds"] = str + "," + xx;
+            Session["UserLoginIds"] = checkedMailIds + "," + (string)Session["UserLoginIds"];
         }
         GrvUsers.PageIndex = e.NewPageIndex;
         DisplayUserDetailsOnGrid();
@@ -185,7 +184,7 @@ public partial class Default3 : System.Web.UI.Page
     {
         objStorage = new clsAvaliableStorage();
         objStorage.UserId = Convert.ToInt32(Session["UserId"]);
-        objStorage.UserFolderId = RBListFolder.SelectedValue.ToString();
+        objStorage.UserFolderId = RBListFolder.SelectedValue;
         int Storage = objStorage.GetAvaliableSpace();
         lblSpace.Text = Storage.ToString();
     }
@@ -204,31 +203,31 @@ public partial class Default3 : System.Web.UI.Page
             objUpload = new clsFileUploading();
 
             objUpload.UserId = Convert.ToInt32(Session["UserId"]);
-            objUpload.UserFolderId = RBListFolder.SelectedValue.ToString();
+            objUpload.UserFolderId = RBListFolder.SelectedValue;
             objUpload.UserSubFolderId = ddlSubFolder.SelectedValue;
 
             objUpload.FileTypeId = Convert.ToInt32(ddlFileTypeId.SelectedValue);
             objUpload.FileSize = Convert.ToInt32(lblFileSize.Text);
             objUpload.FileName = Session["FileName"].ToString();
 
-            string chk;
+            string fileStatus;
             if (ChkActive.Checked)
             {
-                chk = "Active";
+                fileStatus = "Active";
             }
             else
             {
-                chk = "NotActive";
+                fileStatus = "NotActive";
             }
-            objUpload.FileStatus = chk;
+            objUpload.FileStatus = fileStatus;
 
             objUpload.FilePermission = ddlPermission.SelectedItem.Text;
 
             objUpload.FileContent = (byte[])Session["FileContent"];
 
-            int a = objUpload.InsertFileUpLoadDetails();
+            int rows = objUpload.InsertFileUpLoadDetails();
 
-            if (a == 1)
+            if (rows == 1)
             {
                 Session["ActivityEndingTime"] = DateTime.Now.ToString();
 
@@ -238,9 +237,9 @@ public partial class Default3 : System.Web.UI.Page
                 UpdateStorageCapacity();
             }
 
-            if (a == 1 && ddlPermission.SelectedItem.Text == "Partial Public")
+            if (rows == 1 && ddlPermission.SelectedItem.Text == "Partial Public")
             {
-                string a1 = "";
+                string chosenMailIds = "";
                 if (Session["UserLoginIds"].ToString() == "0")
                 {
                     foreach (GridViewRow row in GrvUsers.Rows)
@@ -251,27 +250,26 @@ public partial class Default3 : System.Web.UI.Page
                         {
                             Label lblId = (Label)row.FindControl("lblUserId");
 
-                            if (a1 == "")
+                            if (chosenMailIds == "")
                             {
-                                a1 = chk1.Text;
+                                chosenMailIds = chk1.Text;
 
                             }
                             else
                             {
-                                a1 = a1 + "," + chk1.Text;
+                                chosenMailIds = chosenMailIds + "," + chk1.Text;
                             }
                         }
                     }
 
 
-                    Session["UserLoginIds"] = a1;
-                    a1 = Session["UserLoginIds"].ToString();
+                    Session["UserLoginIds"] = chosenMailIds;
+                    chosenMailIds = Session["UserLoginIds"].ToString();
 
                     objPartial = new clsPartialPublicFile();
                     objPartial.FileOwnerId = Convert.ToInt32(Session["UserId"]);
-                    string fileId = objPartial.GetFileId();
-                    objPartial.UserFileId = fileId;
-                    objPartial.YourString = a1;
+                    objPartial.UserFileId = objPartial.GetFileId();
+                    objPartial.MailIds = chosenMailIds;
                     objPartial.InsertPartialPublicFileStatus();
 
                     Session["UserLoginIds"] = "0";
@@ -280,22 +278,21 @@ public partial class Default3 : System.Web.UI.Page
                 else if (Session["UserLoginIds"].ToString() != "0")
                 {
 
-                    a1 = Session["UserLoginIds"].ToString();
+                    chosenMailIds = Session["UserLoginIds"].ToString();
                     foreach (GridViewRow row in GrvUsers.Rows)
                     {
                         CheckBox chk1 = (CheckBox)row.FindControl("Cbx_MailId1");
-                        a1 = string.Join(",", a1.Split(',').Where(id => id != chk1.Text));
+                        chosenMailIds = string.Join(",", chosenMailIds.Split(',').Where(id => id != chk1.Text));
                         if (chk1.Checked)
                         {
-                            a1 = a1 + "," + chk1.Text;
+                            chosenMailIds = chosenMailIds + "," + chk1.Text;
                         }
                     }
 
                     objPartial = new clsPartialPublicFile();
                     objPartial.FileOwnerId = Convert.ToInt32(Session["UserId"]);
-                    string fileId = objPartial.GetFileId();
-                    objPartial.UserFileId = fileId;
-                    objPartial.YourString = a1;
+                    objPartial.UserFileId = objPartial.GetFileId();
+                    objPartial.MailIds = chosenMailIds;
                     objPartial.InsertPartialPublicFileStatus();
                 }
             }
@@ -306,7 +303,7 @@ public partial class Default3 : System.Web.UI.Page
         catch (Exception Ex)
         {
             lblMsg.Visible = true;
-            lblMsg.Text = Ex.Message.ToString();
+            lblMsg.Text = Ex.Message;
         }
     }
 
@@ -316,23 +313,23 @@ public partial class Default3 : System.Web.UI.Page
         {
             lblMsg.Text = "";
 
-            int fileLength = Convert.ToInt32(FileUpload1.PostedFile.ContentLength);
+            int fileLength = FileUpload1.PostedFile.ContentLength;
 
-            int fileLengthKB = (fileLength / (1024 * 1024));
+            int fileLengthMB = (fileLength / (1024 * 1024));
             
-            if (fileLengthKB <= 10)
+            if (fileLengthMB <= 10)
               {
                 lblFileSize.Text = fileLength.ToString();
 
                 if (RBListFolder.SelectedItem.Text == "Video")
                 {
-                    string[] file = { ".mpeg", ".wmi", ".wmv" };
+                    string[] extensions = { ".mpeg", ".wmi", ".wmv" };
                     Session["ActivityStaringTime"] = DateTime.Now.ToString();
 
-                    byte[] mSize = ReadPostedFile(file);
-                    if (mSize != null)
+                    byte[] content = ReadPostedFile(extensions);
+                    if (content != null)
                     {
-                        Session["FileContent"] = mSize;
+                        Session["FileContent"] = content;
                         Session["FileName"] = FileUpload1.FileName;
                     }
                     else
@@ -344,13 +341,13 @@ public partial class Default3 : System.Web.UI.Page
                 }
                 else if (RBListFolder.SelectedItem.Text == "Music")
                 {
-                    string[] file = { ".wmi", ".wmv", ".mp3", ".wma", ".wav" };
+                    string[] extensions = { ".wmi", ".wmv", ".mp3", ".wma", ".wav" };
                     Session["ActivityStaringTime"] = DateTime.Now.ToString();
 
-                    byte[] mSize = ReadPostedFile(file);
-                    if (mSize != null)
+                    byte[] content = ReadPostedFile(extensions);
+                    if (content != null)
                     {
-                        Session["FileContent"] = mSize;
+                        Session["FileContent"] = content;
                         Session["FileName"] = FileUpload1.FileName;
                     }
                     else
@@ -361,13 +358,13 @@ public partial class Default3 : System.Web.UI.Page
                 }
                 else if (RBListFolder.SelectedItem.Text == "Data")
                 {
-                    string[] file = { ".doc", ".txt", ".xl", ".jpeg", ".mpeg", ".png", ".gif", ".jpg", ".bmp" };
+                    string[] extensions = { ".doc", ".txt", ".xl", ".jpeg", ".mpeg", ".png", ".gif", ".jpg", ".bmp" };
                     Session["ActivityStaringTime"] = DateTime.Now.ToString();
 
-                    byte[] mSize = ReadPostedFile(file);
-                    if (mSize != null)
+                    byte[] content = ReadPostedFile(extensions);
+                    if (content != null)
                     {
-                        Session["FileContent"] = mSize;
+                        Session["FileContent"] = content;
                         Session["FileName"] = FileUpload1.FileName.Trim();
                     }
                     else
@@ -388,7 +385,7 @@ public partial class Default3 : System.Web.UI.Page
         catch (Exception Ex)
         {
             lblMsg.Visible = true;
-            lblMsg.Text = Ex.Message.ToString();
+            lblMsg.Text = Ex.Message;
         }
           
 
@@ -423,7 +420,7 @@ public partial class Default3 : System.Web.UI.Page
     {
         objUpdateCapacity = new clsUpdateStorageCapacity();
         objUpdateCapacity.UserId = Convert.ToInt32(Session["UserId"]);
-        objUpdateCapacity.UserFolderId = RBListFolder.SelectedValue.ToString();
+        objUpdateCapacity.UserFolderId = RBListFolder.SelectedValue;
         objUpdateCapacity.FileSize = Convert.ToInt32(lblFileSize.Text);
         objUpdateCapacity.UpdateStorageCapacity();
     }

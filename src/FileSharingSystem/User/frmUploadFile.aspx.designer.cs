@@ -1,9 +1,9 @@
 #pragma warning disable 1591
 
 /// <summary>
-/// Default3
+/// User_frmUploadFile
 /// </summary>
-public partial class Default3 {
+public partial class User_frmUploadFile {
 
     protected global::System.Web.UI.WebControls.RadioButtonList RBListFolder;
     protected global::System.Web.UI.WebControls.DropDownList ddlSubFolder;
