@@ -64,8 +64,7 @@ public class clsFileDownLoadDetails
         param[3].SqlDbType = SqlDbType.VarChar;
         param[4] = new SqlParameter("@IpAddress ", ipAddress);
         param[4].SqlDbType = SqlDbType.VarChar;
-        int result = SqlHelper.ExecuteNonQuery(clsConnection.Connection, CommandType.StoredProcedure,
+        return SqlHelper.ExecuteNonQuery(clsConnection.Connection, CommandType.StoredProcedure,
             "spInsertFileDownLoadingMaster", param);
-        return result;
     }
 }

@@ -93,9 +93,8 @@ public class clsFileUploading
         param[8]=new SqlParameter("@FileContent",fileContent);
         param[8].SqlDbType=SqlDbType.Binary;
 
-        int res= SqlHelper.ExecuteNonQuery(clsConnection.Connection, CommandType.StoredProcedure,
+        return SqlHelper.ExecuteNonQuery(clsConnection.Connection, CommandType.StoredProcedure,
             "spInsertFileUploadingMaster", param);
-        return res;
     }
 
 

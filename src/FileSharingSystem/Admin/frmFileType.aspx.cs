@@ -36,7 +36,7 @@ public partial class Admin_frmFileType : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-            lblMsg.Text = ex.Message.ToString();
+            lblMsg.Text = ex.Message;
         }
     }
 

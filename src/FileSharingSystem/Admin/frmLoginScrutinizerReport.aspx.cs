@@ -108,7 +108,7 @@ public partial class Admin_frmLoginScrutinizerReport : System.Web.UI.Page
         catch (Exception ex)
         {
             lblFirstName.Visible = true;
-            lblFirstName.Text = ex.Message.ToString();
+            lblFirstName.Text = ex.Message;
         }
 
     }

@@ -10,7 +10,7 @@ using System.Web.UI.HtmlControls;
 public partial class Admin_frmLoginTrack : System.Web.UI.Page
 {
 
-    private clsLoginTrack obj;
+    private clsLoginTrack objLoginTrack;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -18,16 +18,16 @@ public partial class Admin_frmLoginTrack : System.Web.UI.Page
     }
     public void GetUserLogingTimeDetails()
     {
-            obj = new clsLoginTrack();
+            objLoginTrack = new clsLoginTrack();
             if (!string.IsNullOrEmpty(txtUserId.Text))
                 {
-                obj.UserId = Convert.ToInt32(txtUserId.Text);
+                objLoginTrack.UserId = Convert.ToInt32(txtUserId.Text);
                 }
-            if ((GMDatePicker1.Date.ToShortDateString() != "1/1/0001") == true)
+            if (GMDatePicker1.Date != DateTime.MinValue)
             {
-                obj.UserLoginTrackDate = GMDatePicker1.Date.ToShortDateString();
+                objLoginTrack.UserLoginTrackDate = GMDatePicker1.Date.ToShortDateString();
             }
-           DataSet ds = obj.DisplayUserLoginTrackDetails();
+           DataSet ds = objLoginTrack.DisplayUserLoginTrackDetails();
            if (ds.Tables.Count != 0)
                 {
                     lblError.Visible = false;
@@ -54,7 +54,7 @@ public partial class Admin_frmLoginTrack : System.Web.UI.Page
         catch (Exception ex)
         {
             gvLoginTrack.Visible = false;
-            lblError.Text = ex.Message.ToString();
+            lblError.Text = ex.Message;
         }
     }
     protected void gvLoginTrack_SelectedIndexChanged(object sender, EventArgs e)

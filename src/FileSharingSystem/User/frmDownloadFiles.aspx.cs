@@ -30,7 +30,7 @@ public partial class User_frmDownloadFiles : System.Web.UI.Page
     {
         try
         {
-            string FileId = Request["FileId"].ToString();
+            string FileId = Request["FileId"];
             objFile = new clsFileDisplay();
             objFile.FileId = FileId;
             DataSet ds = objFile.GetDownLoadFileById();
@@ -61,9 +61,8 @@ public partial class User_frmDownloadFiles : System.Web.UI.Page
             {
                 Session["DownLoadStartTime"] = DateTime.Now.ToString();
                 string strFileName = lblFiname.Text ;
-                string[] x = strFileName.Split('.');
-                int y = x.Length;
-                String Ext = "." + x[y - 1].ToUpper();
+                string[] nameParts = strFileName.Split('.');
+                String Ext = "." + nameParts[nameParts.Length - 1].ToUpper();
                 string path = UIUtilities.GetTempFolderName() + strFileName;
                 if ((Ext == ".DOC") || (Ext == ".DOCX"))
                 {
