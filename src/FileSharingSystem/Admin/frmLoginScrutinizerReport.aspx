@@ -10,7 +10,7 @@
   </asp:DropDownList>
   <asp:SqlDataSource ID="SqlDataSourceUsers" runat="server" ConnectionString="<%$ ConnectionStrings:FileSharingSystemConnectionString %>"
     SelectCommand="SELECT userid, firstname FROM tbl_UserMaster WHERE usertype = 'User' ORDER BY firstname, userid" />
-  <asp:Panel ID="Pnl1" runat="server" Visible="false">
+  <asp:Panel ID="PnlReport" runat="server" Visible="false">
     <p>First name: <asp:Label ID="lblFirstName" runat="server" /></p>
     <h4>Activities</h4><asp:GridView ID="GrdActivity" runat="server" />
     <h4>UpLoads</h4><asp:GridView ID="GrdUpLoads" runat="server" />

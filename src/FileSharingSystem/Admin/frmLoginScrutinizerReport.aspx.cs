@@ -23,7 +23,7 @@ public partial class Admin_frmLoginScrutinizerReport : System.Web.UI.Page
         {
             if (ddlUserName.SelectedItem.Text != "")
             {
-                Pnl1.Visible = true;
+                PnlReport.Visible = true;
                 objLoginScrutiniger = new clsLoginScrutiniger();
                 objLoginScrutiniger.UserId = Convert.ToInt32(ddlUserName.SelectedItem.Value);
                 DataSet ds = objLoginScrutiniger.DisplayReportForUserLoginScrutiniger();

@@ -6,7 +6,7 @@
 public partial class Admin_frmLoginScrutinizerReport {
 
     protected global::System.Web.UI.WebControls.DropDownList ddlUserName;
-    protected global::System.Web.UI.WebControls.Panel Pnl1;
+    protected global::System.Web.UI.WebControls.Panel PnlReport;
     protected global::System.Web.UI.WebControls.Label lblFirstName;
     protected global::System.Web.UI.WebControls.GridView GrdActivity;
     protected global::System.Web.UI.WebControls.GridView GrdUpLoads;

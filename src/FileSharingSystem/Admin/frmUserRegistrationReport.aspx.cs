@@ -27,14 +27,14 @@ public partial class Admin_frmUserRegistrationReport : System.Web.UI.Page
         if (ds.Tables[0].Rows.Count > 0)
         {
 
-            pnl1.Visible = true;
+            PnlUsers.Visible = true;
             GrvUsers.DataSource = ds.Tables[0];
             GrvUsers.DataBind();
             
         }
         else
         {
-            pnl1.Visible = false;
+            PnlUsers.Visible = false;
             lblMsg.Text = "No User Registered";
             
         }

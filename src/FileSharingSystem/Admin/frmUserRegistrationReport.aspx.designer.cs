@@ -8,7 +8,7 @@ public partial class Admin_frmUserRegistrationReport {
     protected global::GrayMatterSoft.GMDatePicker GMDFrom;
     protected global::GrayMatterSoft.GMDatePicker GMDTo;
     protected global::System.Web.UI.WebControls.Button btnSubmit;
-    protected global::System.Web.UI.WebControls.Panel pnl1;
+    protected global::System.Web.UI.WebControls.Panel PnlUsers;
     protected global::System.Web.UI.WebControls.GridView GrvUsers;
     protected global::System.Web.UI.WebControls.Label lblMsg;
     protected global::System.Web.UI.WebControls.Label lblGenerted;

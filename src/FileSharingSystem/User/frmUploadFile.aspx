@@ -13,7 +13,7 @@
       <asp:ListItem>Public</asp:ListItem>
       <asp:ListItem>Partial Public</asp:ListItem>
     </asp:DropDownList></td></tr>
-    <tr><td><asp:Label ID="lbl1" runat="server" Text="Share with" Visible="false" /></td><td>
+    <tr><td><asp:Label ID="lblShareWith" runat="server" Text="Share with" Visible="false" /></td><td>
       <asp:GridView ID="GrvUsers" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="5"
         OnPageIndexChanging="GrvUsers_PageIndexChanging" OnRowDataBound="GrvUsers_RowDataBound">
         <Columns>

@@ -40,14 +40,14 @@ public partial class User_frmUploadFile : System.Web.UI.Page
     {
         if (ddlPermission.SelectedIndex == 3)
         {
-            lbl1.Visible = true;
+            lblShareWith.Visible = true;
             GrvUsers.Visible = true;
             DisplayUserDetailsOnGrid();
         }
         else
         {
             GrvUsers.Visible = false;
-            lbl1.Visible = false;
+            lblShareWith.Visible = false;
         }   
      
     }

@@ -9,7 +9,7 @@ public partial class User_frmUploadFile {
     protected global::System.Web.UI.WebControls.DropDownList ddlSubFolder;
     protected global::System.Web.UI.WebControls.DropDownList ddlFileTypeId;
     protected global::System.Web.UI.WebControls.DropDownList ddlPermission;
-    protected global::System.Web.UI.WebControls.Label lbl1;
+    protected global::System.Web.UI.WebControls.Label lblShareWith;
     protected global::System.Web.UI.WebControls.GridView GrvUsers;
     protected global::System.Web.UI.WebControls.CheckBox ChkActive;
     protected global::System.Web.UI.WebControls.FileUpload FileUpload1;
